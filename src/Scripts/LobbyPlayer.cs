@@ -1,0 +1,257 @@
+using UnityEngine;
+using UnityEngine.Networking;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnityEngine.Events;
+
+[System.Obsolete]
+public class LobbyPlayer : NetworkLobbyPlayer
+{
+    GameObject no2;
+    public GameObject no2bdxx;
+    public GameObject no2zb;
+    public GameObject no2qxzb;
+    public GameObject no2ydxx;
+    private GameObject ces3;
+    private string str;
+
+
+
+
+    private void UNetVersion()
+    { }
+
+
+    public override bool OnSerialize(NetworkWriter writer, bool forceAll)
+    {
+        bool retval = false;
+        bool baseRetval = base.OnSerialize(writer, forceAll);
+        return retval || baseRetval;
+    }
+
+    public override void OnDeserialize(NetworkReader reader, bool initialState)
+    {
+        base.OnDeserialize(reader, initialState);
+    }
+
+    public override void PreStartClient()
+    {
+        base.PreStartClient();
+    }
+
+
+
+
+
+
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        DontDestroyOnLoad(this.gameObject);
+        no2 = GameObject.Find("no2-玩家房间大厅");
+        wanjia();
+
+    }
+
+    public override void OnClientExitLobby()
+    {
+        base.OnClientExitLobby();
+        if (ces3)
+        {
+            Destroy(ces3);
+        }
+
+    }
+
+    private void FixedUpdate()
+    {
+
+        if (!isLocalPlayer)
+        {
+
+            if (readyToBegin)
+            {
+                str = "(准备了)";
+            }
+            else
+            {
+                str = "(没有准备)";
+            }
+
+            if (ces3)
+            {
+                ces3.GetComponentInChildren<Text>().text = "玩家["+slot+"]" + str;
+            }
+            
+
+
+
+        }
+
+
+    }
+
+
+
+    void wanjia()
+
+
+    {
+        int worldp = 0;
+
+            if (isLocalPlayer)
+            {
+
+                ces3 = Instantiate(no2bdxx, no2.GetComponent<RectTransform>(), false);
+                ces3.GetComponent<RectTransform>().localPosition = new Vector3(worldp, 150 - 100 * slot, 0);
+                GameObject zb = Instantiate(no2zb, ces3.GetComponent<RectTransform>(), false);
+                zb.GetComponent<Button>().onClick.AddListener(() => {
+                    Zhunb();
+
+
+                    str = "(准备了)";
+                    ces3.GetComponentInChildren<Text>().text = str;
+
+                });
+
+                GameObject qxzb = Instantiate(no2qxzb, ces3.GetComponent<RectTransform>(), false);
+                qxzb.GetComponent<Button>().onClick.AddListener(() => {
+                    Stop_zhunbei();
+                    str = "(没有准备)";
+                    ces3.GetComponentInChildren<Text>().text = str;
+
+                });
+
+            }
+
+            else
+            {
+                ces3 = Instantiate(no2ydxx, no2.GetComponent<RectTransform>(), false);
+                ces3.GetComponent<RectTransform>().localPosition = new Vector3(worldp, 150 - 100 * slot, 0);
+
+                if (readyToBegin)
+                {
+                    str = "准备了";
+                }
+                else
+                {
+                    str = "没有准备";
+                }
+
+
+                ces3.GetComponentInChildren<Text>().text = "玩家[" + slot + "]" + str;
+
+
+
+
+
+
+
+
+
+            }
+    }
+
+
+
+
+
+
+    void OnGUI()
+    {
+
+        if (!this.ShowLobbyGUI)
+            return;
+
+        var manager = NetworkManager.singleton as NetworkLobbyManager;
+        if (manager)
+        {
+            if (!manager.showLobbyGUI)
+                return;
+
+            Scene scene = SceneManager.GetSceneAt(0);
+            if (scene.name != manager.lobbyScene)
+                return;
+        }
+
+        Rect pos = new Rect(100 + slot * 100, 200, 90, 20);
+
+
+
+        if (isLocalPlayer)
+        {
+            string youAreText = "(准备)";
+            if (readyToBegin)
+            {
+                youAreText = "(准备)";
+            }
+            else
+            {
+                youAreText = "(没有准备)";
+            }
+
+            GUI.Label(pos, youAreText);
+
+            if (readyToBegin)
+            {
+                pos.y += 25;
+                if (GUI.Button(pos, "停止"))
+                {
+                    SendNotReadyToBeginMessage();
+
+                }
+
+            }
+            else
+            {
+                pos.y += 25;
+                if (GUI.Button(pos, "开始"))
+                {
+                    SendReadyToBeginMessage();
+
+
+                }
+
+                pos.y += 25;
+                if (GUI.Button(pos, "删除"))
+                {
+                    ClientScene.RemovePlayer(GetComponent<NetworkIdentity>().playerControllerId);
+
+                }
+            }
+        }
+        else
+        {
+            GUI.Label(pos, "玩家 [" + netId + "]");
+            pos.y += 25;
+
+            GUI.Label(pos, "准备状态 [" + readyToBegin + "]");
+            pos.y += 25;
+
+
+        }
+    }
+    public void Zhunb()
+
+    {
+        SendReadyToBeginMessage();
+
+    }
+    public void Stop_zhunbei()
+
+    {
+        if (readyToBegin)
+        {
+            SendNotReadyToBeginMessage();
+        }
+
+    }
+
+
+
+
+
+
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class Up123 : Button
+{
+
+    public GameObject rg2d;
+
+
+    private void Update()
+    {
+        if (IsPressed())
+        {
+            if (rg2d.transform.position.y < 3f)
+            {
+                rg2d.transform.Translate(Vector3.up * 0.03f, Space.Self);
+            }
+           
+        }
+
+    }
+}
