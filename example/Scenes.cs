@@ -167,7 +167,7 @@ public static class Scenes
         lp.no2qxzb = Engine.Prefab(Button("no2qxzb", null, null));
         lm.lobbyPlayerPrefab = lp;
         Engine.Prefab(lp.gameObject);
-        lm.gamePlayerPrefab = Engine.Prefab(playScene == "tank3d" ? Tank3d() : Tank2d());
+        lm.gamePlayerPrefab = Engine.Prefab(playScene == "tank3d" ? Tank3d(canvas) : Tank2d());
     }
 
     static GameObject Tank2d()
@@ -184,7 +184,8 @@ public static class Scenes
         return tank;
     }
 
-    static GameObject Tank3d()
+    // The on-screen stick's handle stands on the lobby's canvas, which stays across scenes.
+    static GameObject Tank3d(GameObject screen)
     {
         GameObject tank = New("playerController", null, typeof(Rigidbody), typeof(NetworkIdentity));
         var p = tank.AddComponent<playerController>();
@@ -193,7 +194,7 @@ public static class Scenes
         p.tou = New("tou", tank).transform;
         p.tou.localRotation = Quaternion.Euler(-90, 0, 0);
         p.xukon = New("xukon", tank, typeof(MeshRenderer));
-        p.Zx = Put("Zx", tank, "Untagged", 200, 200);
+        p.Zx = Put("Zx", screen, "Untagged", 200, 200);
         p.mast = New("mast", tank, typeof(Rigidbody));
         return tank;
     }

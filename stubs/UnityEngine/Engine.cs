@@ -129,7 +129,7 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Console.Error.WriteLine(e.InnerException);
+                Console.Error.WriteLine($"{b.GetType().Name}.{name}: {e.InnerException.GetType().Name}: {e.InnerException.Message}");
             }
         }
 
