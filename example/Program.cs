@@ -27,7 +27,7 @@ public static class Program
         {
             try
             {
-                Do(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+                Do(line);
             }
             catch (Exception e)
             {
@@ -55,8 +55,10 @@ public static class Program
             .First(b => b != null && (b.name == name || b.GetComponentInChildren<Text>()?.text == name));
     }
 
-    static void Do(string[] c)
+    // Runs one command of the host.
+    public static void Do(string line)
     {
+        string[] c = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         var lobby = NetworkManager.singleton as NetworkLobbyManager;
         string rest = string.Join(" ", c.Skip(1));
         switch (c.FirstOrDefault())
