@@ -23,7 +23,6 @@ namespace UnityEngine
 
     public class Collision
     {
-        public GameObject gameObject;
     }
 
     public class Camera : Behaviour

@@ -113,7 +113,7 @@ namespace UnityEngine
         }
 
         // Calls a message found by name on the class and its base classes, the most derived first.
-        public static void Send(MonoBehaviour b, string name, params object[] args)
+        internal static void Send(MonoBehaviour b, string name, params object[] args)
         {
             if (!methods.TryGetValue((b.GetType(), name), out MethodInfo m))
             {
@@ -161,7 +161,7 @@ namespace UnityEngine
                     {
                         Send(m, "OnTriggerEnter2D", other.GetComponent<Collider2D>());
                     }
-                    Send(m, "OnCollisionEnter", new Collision { gameObject = other });
+                    Send(m, "OnCollisionEnter", new Collision());
                 }
             }
         }

@@ -46,7 +46,6 @@ namespace UnityEngine.Networking
 
     public struct NetworkBroadcastResult
     {
-        public string serverAddress;
         public byte[] broadcastData;
     }
 
@@ -401,7 +400,7 @@ namespace UnityEngine.Networking
         public bool isClient { get; private set; }
 
         public Dictionary<string, NetworkBroadcastResult> broadcastsReceived => !isClient ? null : lan.ToDictionary(r => r.Key,
-            r => new NetworkBroadcastResult { serverAddress = r.Key, broadcastData = Encoding.Unicode.GetBytes(r.Value) });
+            r => new NetworkBroadcastResult { broadcastData = Encoding.Unicode.GetBytes(r.Value) });
 
         public bool Initialize()
         {
