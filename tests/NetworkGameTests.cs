@@ -80,10 +80,10 @@ public class NetworkGameTests
         Program.Do("wait 2");
         Assert.Empty(Players("zd(Clone)"));
 
-        Program.Do("key Space 0.02");
+        Program.Do("key Space 0.04");
         Assert.Equal(0, local.GetComponent<Rigidbody>().velocity.y);
         Program.Do("hit playerController(Clone) ground");
-        Program.Do("key Space 0.02");
+        Program.Do("key Space 0.04");
         Assert.Equal(30, local.GetComponent<Rigidbody>().velocity.y);
 
         Transform handle = GameObject.Find("Zx").transform;

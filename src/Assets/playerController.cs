@@ -11,6 +11,8 @@ public class playerController : NetworkBehaviour
     public Transform tou;
     public GameObject xukon;
     private bool jump;
+    private bool fire;
+    private bool jumpKey;
     public GameObject Zx;
     public GameObject mast;
     private float angle;
@@ -47,6 +49,19 @@ public class playerController : NetworkBehaviour
     }
 
 
+    private void Update()
+    {
+        //按键只在一帧为真，留到下一个FixedUpdate
+        if (Input.GetKeyDown(KeyCode.F))
+        {
+            fire = true;
+        }
+        if (Input.GetKeyDown(KeyCode.Space))
+        {
+            jumpKey = true;
+        }
+    }
+
     private void FixedUpdate()
     {
         if (!isLocalPlayer)
@@ -79,17 +94,19 @@ public class playerController : NetworkBehaviour
         {
             transform.Rotate(Vector3.up * speed2 * Time.deltaTime, Space.Self);
         }
-        if (Input.GetKeyDown(KeyCode.F))
+        if (fire)
         {
+            fire = false;
             CmdFire();
         }
         //发射
-        if (Input.GetKeyDown(KeyCode.Space) && jump)
+        if (jumpKey && jump)
         {
             jump = false;
 
             gameObject.GetComponent<Rigidbody>().velocity = Vector3.up * 30;
         }
+        jumpKey = false;
 
         //跳
     }

@@ -13,6 +13,7 @@ public class UIman : MonoBehaviour
     public GameObject no2bdxx;
     public GameObject no2ydxx;
     public LobbyPlayer lp;
+    private GameObject ces3;
 
 
     private void Update()
@@ -24,7 +25,10 @@ public class UIman : MonoBehaviour
         int worldp = -250;
         if (lp.isLocalPlayer)
         {
-            GameObject ces3 = Instantiate(no2bdxx, no2.GetComponent<RectTransform>(), false);
+            if (!ces3)
+            {
+                ces3 = Instantiate(no2bdxx, no2.GetComponent<RectTransform>(), false);
+            }
             ces3.GetComponent<RectTransform>().localPosition = new Vector3(worldp, 300 - 200 * lp.slot, 0);
 
             string str;
@@ -39,7 +43,7 @@ public class UIman : MonoBehaviour
 
             if (no2.activeSelf)
             {
-                no2bdxx.GetComponentInChildren<Text>().text = str;
+                ces3.GetComponentInChildren<Text>().text = str;
             }
 
 
@@ -47,7 +51,10 @@ public class UIman : MonoBehaviour
 
         else
         {
-            GameObject ces3 = Instantiate(no2ydxx, no2.GetComponent<RectTransform>(), false);
+            if (!ces3)
+            {
+                ces3 = Instantiate(no2ydxx, no2.GetComponent<RectTransform>(), false);
+            }
             ces3.GetComponent<RectTransform>().localPosition = new Vector3(worldp, 300 - 200 * lp.slot, 0);
 
             string str;
