@@ -18,34 +18,6 @@ public class LobbyPlayer : NetworkLobbyPlayer
 
 
 
-    private void UNetVersion()
-    { }
-
-
-    public override bool OnSerialize(NetworkWriter writer, bool forceAll)
-    {
-        bool retval = false;
-        bool baseRetval = base.OnSerialize(writer, forceAll);
-        return retval || baseRetval;
-    }
-
-    public override void OnDeserialize(NetworkReader reader, bool initialState)
-    {
-        base.OnDeserialize(reader, initialState);
-    }
-
-    public override void PreStartClient()
-    {
-        base.PreStartClient();
-    }
-
-
-
-
-
-
-
-
     // Start is called before the first frame update
     void Start()
     {

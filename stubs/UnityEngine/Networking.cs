@@ -25,14 +25,6 @@ namespace UnityEngine.Networking
         public string hook;
     }
 
-    public class NetworkWriter
-    {
-    }
-
-    public class NetworkReader
-    {
-    }
-
     public class NetworkConnection
     {
         public int connectionId;
@@ -95,19 +87,6 @@ namespace UnityEngine.Networking
         public bool isClient => NetworkClient.active;
 
         public virtual void OnStartLocalPlayer()
-        {
-        }
-
-        public virtual bool OnSerialize(NetworkWriter writer, bool initialState)
-        {
-            return false;
-        }
-
-        public virtual void OnDeserialize(NetworkReader reader, bool initialState)
-        {
-        }
-
-        public virtual void PreStartClient()
         {
         }
     }
