@@ -8,7 +8,7 @@ using UnityEngine.UI;
     public GameObject shu;
     public GameObject ying;
     public GameObject canvas;
-    [SyncVarAttribute(hook = "fuh")]
+    [SyncVar(hook = "fuh")]
     public int gm = 0;
     public GameObject paoDan;
     public GameObject pt;   
@@ -17,7 +17,6 @@ using UnityEngine.UI;
 
     void Start()
     {
-        #region test
         neid = netId + "";
         if (isLocalPlayer)
         { canvas.SetActive(true);
@@ -43,7 +42,6 @@ using UnityEngine.UI;
             }
         }
        
-        #endregion
     }
 
     public void fs()
@@ -116,4 +114,4 @@ using UnityEngine.UI;
          
     }
 
-};
+}
