@@ -8,8 +8,7 @@ public class End : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
-        string biao = other.tag;
-        if(biao == "master")
+        if(other.tag == "master")
         {
             fxp.SetActive(false);
             end.SetActive(true);

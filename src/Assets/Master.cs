@@ -13,8 +13,7 @@ public class Master : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        string biao = collision.tag;
-        if(biao == "wai_qiang")
+        if(collision.tag == "wai_qiang")
         {
             end.SetActive(true);
         }

@@ -14,9 +14,7 @@ public class Meigui : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 dqy = transform.position;
-        Vector3 dqy2 = Dren.transform.position - dqy;
-        transform.right = dqy2;
+        transform.right = Dren.transform.position - transform.position;
 
         if (GameManger.isx == 1 && GameManger.isy == 0)
         {

@@ -4,8 +4,7 @@ public class Pohuai1 : MonoBehaviour
 {
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        string biao = collision.tag;
-        if (biao == "pao_dan")
+        if (collision.tag == "pao_dan")
         {
             GameHP.isZ--;
 

@@ -56,8 +56,7 @@ public class DiscoveryManger : NetworkDiscovery
     }
     private void h(string addritems)
     {
-        string[] antions;
-        antions = addritems.Split(',');
+        string[] antions = addritems.Split(',');
         
 
         if (NetworkManager.singleton != null && NetworkManager.singleton.client == null)

@@ -7,8 +7,7 @@ public class Pao03 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Vector3 v = -transform.up;
-        rg.AddForce(v*Fire123.ist* paoSleep);
+        rg.AddForce(-transform.up * Fire123.ist * paoSleep);
     }
 
     void OnTriggerEnter2D(Collider2D collision)

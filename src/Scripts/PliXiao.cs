@@ -7,8 +7,7 @@ public class PliXiao : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Vector3 v = -transform.up;
-        rg.AddForce(v  * paoSleep);
+        rg.AddForce(-transform.up * paoSleep);
     }
 
     void OnTriggerEnter2D(Collider2D collision)
