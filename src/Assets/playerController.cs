@@ -83,8 +83,8 @@ public class playerController : NetworkBehaviour
         //横纵坐标移动 AD正负代表左右
         float horizontal =Input.GetAxisRaw("Horizontal");
         float vertical = Input.GetAxisRaw("Vertical");
-        transform.Translate(new Vector3(1, 0, 0) * horizontal * (-speed1) * Time.deltaTime, Space.Self);
-        transform.Translate(new Vector3(0, 0, 1) * vertical * (-speed1) * Time.deltaTime, Space.Self);
+        transform.Translate(Vector3.right * horizontal * (-speed1) * Time.deltaTime, Space.Self);
+        transform.Translate(Vector3.forward * vertical * (-speed1) * Time.deltaTime, Space.Self);
         //选择方向
         if (Input.GetKey(KeyCode.Q))
         {
@@ -131,7 +131,7 @@ public class playerController : NetworkBehaviour
             }
 
             //根据控制柄的方向时进行坦克操作
-            angle = Vector3.SignedAngle(new Vector3(0, 1, 0), (Zx.transform.position - v2).normalized, Vector3.forward);
+            angle = Vector3.SignedAngle(Vector3.up, (Zx.transform.position - v2).normalized, Vector3.forward);
 
             if (angle < 22.5f && angle > -22.5f && angle != 0)
             {
