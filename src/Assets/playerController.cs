@@ -16,20 +16,20 @@ public class playerController : NetworkBehaviour
     public GameObject Zx;
     public GameObject mast;
     private float angle;
-    private Vector3 v2;
+    private Vector3 handleStart;
 
-    private int speed1 = 5;
-    private int speed2 = 90;
+    private int moveSpeed = 5;
+    private int turnSpeed = 90;
 
     private float speed = -3f;
-    private float max1 = 100f;
-    private float min1 = 300f;
+    private float handleRadius = 100f;
+    private float handleReach = 300f;
 
     private void Awake()
     {
         Input.multiTouchEnabled = true;//开启触屏
-        v2 = Zx.transform.position;//控制柄最开始位置
-        v2.z = 0;
+        handleStart = Zx.transform.position;//控制柄最开始位置
+        handleStart.z = 0;
     }
     private void Start()
     {
@@ -74,25 +74,25 @@ public class playerController : NetworkBehaviour
             mast.GetComponent<Rigidbody>().velocity = Vector3.zero;
         }
 
-        Sjdateup();
-        Pcdatauo();
+        TouchUpdate();
+        KeyboardUpdate();
     }
 
-    private void Pcdatauo()
+    private void KeyboardUpdate()
     {
         //横纵坐标移动 AD正负代表左右
         float horizontal =Input.GetAxisRaw("Horizontal");
         float vertical = Input.GetAxisRaw("Vertical");
-        transform.Translate(Vector3.right * horizontal * (-speed1) * Time.deltaTime, Space.Self);
-        transform.Translate(Vector3.forward * vertical * (-speed1) * Time.deltaTime, Space.Self);
+        transform.Translate(Vector3.right * horizontal * (-moveSpeed) * Time.deltaTime, Space.Self);
+        transform.Translate(Vector3.forward * vertical * (-moveSpeed) * Time.deltaTime, Space.Self);
         //选择方向
         if (Input.GetKey(KeyCode.Q))
         {
-            transform.Rotate(Vector3.up * (-speed2) * Time.deltaTime, Space.Self);
+            transform.Rotate(Vector3.up * (-turnSpeed) * Time.deltaTime, Space.Self);
         }
         if (Input.GetKey(KeyCode.E))
         {
-            transform.Rotate(Vector3.up * speed2 * Time.deltaTime, Space.Self);
+            transform.Rotate(Vector3.up * turnSpeed * Time.deltaTime, Space.Self);
         }
         if (fire)
         {
@@ -110,7 +110,7 @@ public class playerController : NetworkBehaviour
 
         //跳
     }
-    private void Sjdateup()
+    private void TouchUpdate()
     {
         if (Input.touchCount > 0)//判断是否有手指按（手机专用指令）
         {
@@ -118,20 +118,20 @@ public class playerController : NetworkBehaviour
             Zx.transform.position = touch.position;
 
             //控制柄离控制锥长度比较
-            if (Vector3.Distance(Zx.transform.position, v2) < min1)
+            if (Vector3.Distance(Zx.transform.position, handleStart) < handleReach)
             {
-                Vector3 pos = Zx.transform.position - v2;
-                Zx.transform.position = pos.normalized * max1 + v2;
+                Vector3 pos = Zx.transform.position - handleStart;
+                Zx.transform.position = pos.normalized * handleRadius + handleStart;
             }
 
-            else if (Vector3.Distance(Zx.transform.position, v2) >= min1)
+            else if (Vector3.Distance(Zx.transform.position, handleStart) >= handleReach)
             {
-                Zx.transform.position = v2;
+                Zx.transform.position = handleStart;
                 return;
             }
 
             //根据控制柄的方向时进行坦克操作
-            angle = Vector3.SignedAngle(Vector3.up, (Zx.transform.position - v2).normalized, Vector3.forward);
+            angle = Vector3.SignedAngle(Vector3.up, (Zx.transform.position - handleStart).normalized, Vector3.forward);
 
             if (angle < 22.5f && angle > -22.5f && angle != 0)
             {
@@ -158,7 +158,7 @@ public class playerController : NetworkBehaviour
 
         else //若是没有传入输出信息（手机）
         {
-            Zx.transform.position = v2;
+            Zx.transform.position = handleStart;
         }
     }
 
