@@ -12,7 +12,7 @@ public class DiscoveryManger : NetworkDiscovery
     public GameObject no3;
     public GameObject no2;
     public GameObject fangj;
-    private GameObject ces3;
+    private GameObject row;
 
 
     static string BytesToString(byte[] bytes)
@@ -36,11 +36,11 @@ public class DiscoveryManger : NetworkDiscovery
 
                 string[] split = BytesToString(broadcastsReceived[host].broadcastData).Split(':');
 
-                ces3 = Instantiate(fangj, no3.GetComponent<RectTransform>(), false);
-                ces3.GetComponent<RectTransform>().localPosition = new Vector3(0, add, 0);
-                ces3.GetComponentInChildren<Text>().text = host + "," + split[2];
-                GameObject item = ces3;
-                ces3.GetComponent<Button>().onClick.AddListener(() => h(item.GetComponentInChildren<Text>().text));
+                row = Instantiate(fangj, no3.GetComponent<RectTransform>(), false);
+                row.GetComponent<RectTransform>().localPosition = new Vector3(0, add, 0);
+                row.GetComponentInChildren<Text>().text = host + "," + split[2];
+                GameObject item = row;
+                row.GetComponent<Button>().onClick.AddListener(() => JoinRoom(item.GetComponentInChildren<Text>().text));
                 add -= 100;
                 cs++;
                 if (cs >= 4)
@@ -54,17 +54,17 @@ public class DiscoveryManger : NetworkDiscovery
         }
 
     }
-    private void h(string addritems)
+    private void JoinRoom(string hostAndPort)
     {
-        string[] antions = addritems.Split(',');
+        string[] parts = hostAndPort.Split(',');
         
 
         if (NetworkManager.singleton != null && NetworkManager.singleton.client == null)
         {
             no3.SetActive(false);
             no2.SetActive(true);
-            NetworkManager.singleton.networkAddress = antions[0];
-            NetworkManager.singleton.networkPort = System.Convert.ToInt32(antions[1]);
+            NetworkManager.singleton.networkAddress = parts[0];
+            NetworkManager.singleton.networkPort = System.Convert.ToInt32(parts[1]);
             NetworkManager.singleton.StartClient();
 
         

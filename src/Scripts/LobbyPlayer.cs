@@ -12,7 +12,7 @@ public class LobbyPlayer : NetworkLobbyPlayer
     public GameObject no2zb;
     public GameObject no2qxzb;
     public GameObject no2ydxx;
-    private GameObject ces3;
+    private GameObject row;
     private string str;
 
 
@@ -23,16 +23,16 @@ public class LobbyPlayer : NetworkLobbyPlayer
     {
         DontDestroyOnLoad(this.gameObject);
         no2 = GameObject.Find("no2-玩家房间大厅");
-        wanjia();
+        CreateRow();
 
     }
 
     public override void OnClientExitLobby()
     {
         base.OnClientExitLobby();
-        if (ces3)
+        if (row)
         {
-            Destroy(ces3);
+            Destroy(row);
         }
 
     }
@@ -52,9 +52,9 @@ public class LobbyPlayer : NetworkLobbyPlayer
                 str = "(没有准备)";
             }
 
-            if (ces3)
+            if (row)
             {
-                ces3.GetComponentInChildren<Text>().text = "玩家["+slot+"]" + str;
+                row.GetComponentInChildren<Text>().text = "玩家["+slot+"]" + str;
             }
             
 
@@ -67,7 +67,7 @@ public class LobbyPlayer : NetworkLobbyPlayer
 
 
 
-    void wanjia()
+    void CreateRow()
 
 
     {
@@ -76,23 +76,23 @@ public class LobbyPlayer : NetworkLobbyPlayer
             if (isLocalPlayer)
             {
 
-                ces3 = Instantiate(no2bdxx, no2.GetComponent<RectTransform>(), false);
-                ces3.GetComponent<RectTransform>().localPosition = new Vector3(worldp, 150 - 100 * slot, 0);
-                GameObject zb = Instantiate(no2zb, ces3.GetComponent<RectTransform>(), false);
+                row = Instantiate(no2bdxx, no2.GetComponent<RectTransform>(), false);
+                row.GetComponent<RectTransform>().localPosition = new Vector3(worldp, 150 - 100 * slot, 0);
+                GameObject zb = Instantiate(no2zb, row.GetComponent<RectTransform>(), false);
                 zb.GetComponent<Button>().onClick.AddListener(() => {
                     Zhunb();
 
 
                     str = "(准备了)";
-                    ces3.GetComponentInChildren<Text>().text = str;
+                    row.GetComponentInChildren<Text>().text = str;
 
                 });
 
-                GameObject qxzb = Instantiate(no2qxzb, ces3.GetComponent<RectTransform>(), false);
+                GameObject qxzb = Instantiate(no2qxzb, row.GetComponent<RectTransform>(), false);
                 qxzb.GetComponent<Button>().onClick.AddListener(() => {
                     Stop_zhunbei();
                     str = "(没有准备)";
-                    ces3.GetComponentInChildren<Text>().text = str;
+                    row.GetComponentInChildren<Text>().text = str;
 
                 });
 
@@ -100,8 +100,8 @@ public class LobbyPlayer : NetworkLobbyPlayer
 
             else
             {
-                ces3 = Instantiate(no2ydxx, no2.GetComponent<RectTransform>(), false);
-                ces3.GetComponent<RectTransform>().localPosition = new Vector3(worldp, 150 - 100 * slot, 0);
+                row = Instantiate(no2ydxx, no2.GetComponent<RectTransform>(), false);
+                row.GetComponent<RectTransform>().localPosition = new Vector3(worldp, 150 - 100 * slot, 0);
 
                 if (readyToBegin)
                 {
@@ -113,7 +113,7 @@ public class LobbyPlayer : NetworkLobbyPlayer
                 }
 
 
-                ces3.GetComponentInChildren<Text>().text = "玩家[" + slot + "]" + str;
+                row.GetComponentInChildren<Text>().text = "玩家[" + slot + "]" + str;
 
 
 

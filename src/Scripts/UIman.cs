@@ -13,7 +13,7 @@ public class UIman : MonoBehaviour
     public GameObject no2bdxx;
     public GameObject no2ydxx;
     public LobbyPlayer lp;
-    private GameObject ces3;
+    private GameObject row;
 
 
     private void Update()
@@ -25,11 +25,11 @@ public class UIman : MonoBehaviour
         int worldp = -250;
         if (lp.isLocalPlayer)
         {
-            if (!ces3)
+            if (!row)
             {
-                ces3 = Instantiate(no2bdxx, no2.GetComponent<RectTransform>(), false);
+                row = Instantiate(no2bdxx, no2.GetComponent<RectTransform>(), false);
             }
-            ces3.GetComponent<RectTransform>().localPosition = new Vector3(worldp, 300 - 200 * lp.slot, 0);
+            row.GetComponent<RectTransform>().localPosition = new Vector3(worldp, 300 - 200 * lp.slot, 0);
 
             string str;
             if (lp.readyToBegin)
@@ -43,7 +43,7 @@ public class UIman : MonoBehaviour
 
             if (no2.activeSelf)
             {
-                ces3.GetComponentInChildren<Text>().text = str;
+                row.GetComponentInChildren<Text>().text = str;
             }
 
 
@@ -51,11 +51,11 @@ public class UIman : MonoBehaviour
 
         else
         {
-            if (!ces3)
+            if (!row)
             {
-                ces3 = Instantiate(no2ydxx, no2.GetComponent<RectTransform>(), false);
+                row = Instantiate(no2ydxx, no2.GetComponent<RectTransform>(), false);
             }
-            ces3.GetComponent<RectTransform>().localPosition = new Vector3(worldp, 300 - 200 * lp.slot, 0);
+            row.GetComponent<RectTransform>().localPosition = new Vector3(worldp, 300 - 200 * lp.slot, 0);
 
             string str;
             if (lp.readyToBegin)
@@ -66,7 +66,7 @@ public class UIman : MonoBehaviour
             {
                 str = "没有准备";
             }
-            ces3.GetComponentInChildren<Text>().text = "玩家[" + lp.netId + "]" + str;
+            row.GetComponentInChildren<Text>().text = "玩家[" + lp.netId + "]" + str;
         }
 
     }
