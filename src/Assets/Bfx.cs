@@ -6,7 +6,7 @@ public class Bfx : Button
 
     public int x;
     public GameObject master;
-    private int sleep1 = 3;
+    private int speed = 3;
 
     private void FixedUpdate()
     {
@@ -16,22 +16,22 @@ public class Bfx : Button
             {
                 case 1:
                     master.transform.up = Vector3.up;
-                    master.transform.Translate(Vector3.up * sleep1 * Time.deltaTime, Space.Self);
+                    master.transform.Translate(Vector3.up * speed * Time.deltaTime, Space.Self);
                     break;
 
                 case 2:
                     master.transform.up = -Vector3.up;
-                    master.transform.Translate(Vector3.up * sleep1 * Time.deltaTime, Space.Self);
+                    master.transform.Translate(Vector3.up * speed * Time.deltaTime, Space.Self);
                     break;
 
                 case 3:
                     master.transform.up = -Vector3.right;
-                    master.transform.Translate(Vector3.up * sleep1 * Time.deltaTime, Space.Self);
+                    master.transform.Translate(Vector3.up * speed * Time.deltaTime, Space.Self);
                     break;
 
                 case 4:
                     master.transform.up = Vector3.right;
-                    master.transform.Translate(Vector3.up * sleep1 * Time.deltaTime, Space.Self);
+                    master.transform.Translate(Vector3.up * speed * Time.deltaTime, Space.Self);
                     break;
 
             }

@@ -31,7 +31,7 @@ public class ButtonManger : NetworkManagerHUD
 
     }
 
-    void abdc()
+    void ShowPanels()
 
     {
 
@@ -164,14 +164,14 @@ public class ButtonManger : NetworkManagerHUD
         manager.StartHost();
         dism.no1_initialize();
         dism.no1_startAsServer();
-        abdc();
+        ShowPanels();
     }
     public void no3StopLJ()
 
     {
         manager.StopClient();
         qx.SetActive(false);
-        abdc();
+        ShowPanels();
     }
 
 
@@ -181,7 +181,7 @@ public class ButtonManger : NetworkManagerHUD
 
     {
         manager.StopHost();
-        abdc();
+        ShowPanels();
     }
     public void exit1()
     {

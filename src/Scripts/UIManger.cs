@@ -22,10 +22,10 @@ public class UIManger : MonoBehaviour
         string[] str = new string[3] { "123", "456", "789" };
         for (int i = 0; i < 3; i++)
         {
-            GameObject doc = Instantiate(ces, ces2.GetComponent<RectTransform>(), false);
-            doc.GetComponent<RectTransform>().localPosition = new Vector3(0, addy, 0);
-            doc.GetComponentInChildren<Text>().text = str[i];
-            doc.GetComponent<Button>().onClick.AddListener(() => e(doc.GetComponentInChildren<Text>().text));
+            GameObject item = Instantiate(ces, ces2.GetComponent<RectTransform>(), false);
+            item.GetComponent<RectTransform>().localPosition = new Vector3(0, addy, 0);
+            item.GetComponentInChildren<Text>().text = str[i];
+            item.GetComponent<Button>().onClick.AddListener(() => PrintItem(item.GetComponentInChildren<Text>().text));
             addy += 100;
 
 
@@ -35,9 +35,9 @@ public class UIManger : MonoBehaviour
 
 
     }
-    internal static void e(string i)
+    internal static void PrintItem(string text)
     {
-        print(i);
+        print(text);
     }
 
     public void cho() {
