@@ -8,14 +8,14 @@ public class Aigo : MonoBehaviour
 
     private float speed = 2f;
 
-    private int y = 2;
+    private int direction = 2;
 
-    private int y2;
+    private int roll;
 
     // Start is called before the first frame update
     void Start()
     {
-        yd(y);
+        yd(direction);
 
         gameObject.transform.position = new Vector2(-0.5f, 3.8f);
 
@@ -76,25 +76,25 @@ public class Aigo : MonoBehaviour
 
     public void ydd()
     {
-        y2 = UnityEngine.Random.Range(1, 21);
+        roll = UnityEngine.Random.Range(1, 21);
 
-        if (y2 <= 3)
+        if (roll <= 3)
         {
-            y = 1;
+            direction = 1;
         }
-        else if (y2 > 3 && y2 <= 7)
+        else if (roll > 3 && roll <= 7)
         {
-            y = 2;
+            direction = 2;
         }
-        else if (y2 > 7 && y2 <= 13)
+        else if (roll > 7 && roll <= 13)
         {
-            y = 3;
+            direction = 3;
         }
         else
         {
-            y = 4;
+            direction = 4;
         }
-        yd(y);
+        yd(direction);
         Invoke("ydd", 1f);
     }
 }

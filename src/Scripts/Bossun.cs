@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Bossun : MonoBehaviour
 {
-    private float x = 1;
+    private float stage = 1;
 
     public GameObject YDYH;
 
@@ -27,7 +27,7 @@ public class Bossun : MonoBehaviour
     {
         if (GameHP.isD >0&& GameHP.isZ > 0)
         {
-            if (GameManger.isx == 1 && x == 1)
+            if (GameManger.isx == 1 && stage == 1)
             {
                 YDYH2.SetActive(true);
                 Invoke("渐入", 1f);
@@ -35,14 +35,14 @@ public class Bossun : MonoBehaviour
                 GameManger.isx = 0;
 
             }
-            else if (GameManger.isx == 1 && x == 2)
+            else if (GameManger.isx == 1 && stage == 2)
             {
                 YTYX2.SetActive(true);
                 Invoke("jr2", 1f);
                 Invoke("Jieshu", 2f);
                 GameManger.isx = 0;
             }
-            else if (GameManger.isx == 1 && x == 3)
+            else if (GameManger.isx == 1 && stage == 3)
             {
                 YRYA2.SetActive(true);
                 Invoke("jr3", 1f);
@@ -66,7 +66,7 @@ public class Bossun : MonoBehaviour
         YDYH2.SetActive(false);
         Instantiate(YDYH, Zhp.transform.position + new Vector3(Random.Range(0f, 1.5f), 0f, 0f), Zhp.transform.rotation);
 
-        x = 2;
+        stage = 2;
 
     }
     void jr2()
@@ -74,14 +74,14 @@ public class Bossun : MonoBehaviour
         YTYX2.SetActive(false);
         Instantiate(YTYX, Zhp.transform.position + new Vector3(Random.Range(0f, 1.5f), 0f, 0f), Zhp.transform.rotation);
 
-        x = 3;
+        stage = 3;
     }
     void jr3()
 
     {
         YRYA2.SetActive(false);
         YRYA.SetActive(true);
-        x = 1;
+        stage = 1;
 
     }
 

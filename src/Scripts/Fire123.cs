@@ -9,24 +9,24 @@ public class Fire123 : Button
 
 
     float x = 0f;
-    float time = 0f;
+    float phase = 0f;
     void Update()
 
     {
 
         if (IsPressed())
         {
-            if (x <= 1 && time == 0)
+            if (x <= 1 && phase == 0)
             {
                 nslider.value = x;
                 ist = x;
                 x += 0.01f;
             }
-            else if (x >= 1 && time == 0)
+            else if (x >= 1 && phase == 0)
             {
-                time = 1;
+                phase = 1;
             }
-            else if (x >= 0f && time == 1)
+            else if (x >= 0f && phase == 1)
             {
                 nslider.value = x;
                 ist = x;
@@ -34,15 +34,15 @@ public class Fire123 : Button
 
 
             }
-            else if (x <= 0f && time == 1)
+            else if (x <= 0f && phase == 1)
             {
-                time = 0f;
+                phase = 0f;
             }
 
         }
         else
         {
-            time = 0;
+            phase = 0;
             nslider.value = 0f;
             x = 0f;
 
